@@ -400,7 +400,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 for (int j = 0; j < 8; j++)
                     tabulka[j, i] = pom[j] - 48;
             }
-            for (int i = 8; i < 15; i++) // 8 15 je offset v souboru
+            for (int i = 8; i < 16; i++) // 8 16 je offset v souboru
             {
                 pom = pole[i].ToCharArray();
                 for (int k = 0; k < pole[9].ToCharArray().Length; k++)
