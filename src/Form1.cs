@@ -230,9 +230,9 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
         int VyhodnotTah()
         {
-            // Arrays are reference types, so tempTablelka and tabulka are the same array and the
-            // swap below changes the board itself.
-            var tempTablelka = tabulka;
+            // tempTablelka is a copy: the swap is tried on it and searched unmarked, and the board
+            // is replaced by a copy of it only when a triple is found.
+            var tempTablelka = (int[,])tabulka.Clone();
             int tempstoneval;
             int body = 0;
             bool testpro3 = false;
@@ -252,7 +252,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                         {
                             testpro3 = true;
                             if (nechStarouTabulku == false)
-                                tabulka = tempTablelka;
+                                tabulka = (int[,])tempTablelka.Clone();
                         }
                         // A run of four holds two overlapping triples and scores 6; a run of five
                         // scores 9.
@@ -275,7 +275,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                         {
                             testpro3 = true;
                             if(!nechStarouTabulku)
-                                tabulka = tempTablelka;
+                                tabulka = (int[,])tempTablelka.Clone();
                         }
                         body += 3;
                         if(!nechStarouTabulku)
@@ -317,12 +317,12 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 {
                     if (tabulka[x, y] == 7)
                     {
-                        tabulka[x, y] = doplnovaci[y, poziceDopnovaci[y]];
-                        poziceDopnovaci[y]++;
+                        tabulka[x, y] = doplnovaci[x, poziceDopnovaci[x]];
+                        poziceDopnovaci[x]++;
                         // Slots not filled from the file stay 0, so a 0 ends a refill column and
                         // reading starts over from its first stone.
-                        if (doplnovaci[y, poziceDopnovaci[y]] == 0)
-                            poziceDopnovaci[y] = 0;
+                        if (doplnovaci[x, poziceDopnovaci[x]] == 0)
+                            poziceDopnovaci[x] = 0;
                     }
                 }
             }

@@ -25,4 +25,62 @@ namespace JewelsHraProHrace.Tests
             File.Delete(file);
         }
     }
+
+    public class TahTests
+    {
+        [Fact]
+        public void Tah_ClearsTripleScoresAndRefillsEachColumnFromItsOwnLine()
+        {
+            using (var form = Hra.Hraj(Hra.Level))
+            {
+                Hra.Klik(form, 2, 0);
+                Hra.Klik(form, 2, 1);
+
+                Assert.Equal(3, (int)Hra.Get(form, "celkoveBody"));
+                Assert.Equal("12334562", Hra.Radek(form, 0));
+                Assert.Equal("23245634", Hra.Radek(form, 1));
+                Assert.Equal(new[] { 1, 1, 1, 0, 0, 0, 0, 0 }, (int[])Hra.Get(form, "poziceDopnovaci"));
+            }
+        }
+
+        [Fact]
+        public void Tah_WithoutTripleLeavesBoardAndScore()
+        {
+            using (var form = Hra.Hraj(Hra.Level))
+            {
+                Hra.Klik(form, 3, 0);
+                Hra.Klik(form, 4, 0);
+
+                Assert.Equal(Hra.Level.Take(8), Hra.Plocha(form));
+                Assert.Equal(0, (int)Hra.Get(form, "celkoveBody"));
+            }
+        }
+
+        [Fact]
+        public void Tah_RunOfFourScoresSixAndClearsAllFour()
+        {
+            var level = (string[])Hra.Level.Clone();
+            level[0] = "11214562";
+            using (var form = Hra.Hraj(level))
+            {
+                Hra.Klik(form, 2, 0);
+                Hra.Klik(form, 2, 1);
+
+                Assert.Equal(6, (int)Hra.Get(form, "celkoveBody"));
+                Assert.Equal("12344562", Hra.Radek(form, 0));
+            }
+        }
+
+        [Fact]
+        public void Klik_BeforeStrartOnlyShowsTheMessage()
+        {
+            using (var form = Hra.Hraj(Hra.Level, start: false))
+            {
+                Assert.Equal(2, Hra.Odpovez(null, "OK", () => { Hra.Klik(form, 2, 0); Hra.Klik(form, 2, 1); }));
+
+                Assert.Equal(Hra.Level.Take(8), Hra.Plocha(form));
+                Assert.True((bool)Hra.Get(form, "clik1"));
+            }
+        }
+    }
 }
