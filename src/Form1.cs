@@ -222,6 +222,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                             }
                             clik1 = true;
                             NacteniPlochy(null, null);  //Zde aktualizuje
+                            ZjistiKonec();
                         }
                     }
                 }
@@ -283,7 +284,8 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                     }
                 }
             }
-            celkoveBody += body;
+            if (nechStarouTabulku == false)
+                celkoveBody += body;
             return body;
         }
 
@@ -344,7 +346,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                     kamen1X = i;
                     kamen2X = i + 1;
                     kamen1Y = j;
-                    kamen2X = j;
+                    kamen2Y = j;
 
                     if (VyhodnotTah() > 0)
                     {
@@ -362,7 +364,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                     kamen1X = i;
                     kamen2X = i;
                     kamen1Y = j;
-                    kamen2X = j + 1;
+                    kamen2Y = j + 1;
 
                     if (VyhodnotTah() > 0)
                     {

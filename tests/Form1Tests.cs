@@ -83,4 +83,23 @@ namespace JewelsHraProHrace.Tests
             }
         }
     }
+
+    public class KonecTests
+    {
+        [Theory]
+        [InlineData("11534562 23245634 34526145 45613256 56124361 61235412 12346523 23451624", "6575")]
+        [InlineData("11234562 23145634 34526145 45613256 56124361 61235412 12346523 23451634", "2021")]
+        public void ZjistiKonec_FindsTheOnlyMoveAndLeavesBoardAndScore(string plocha, string tah)
+        {
+            var level = plocha.Split(' ').Concat(Hra.Level.Skip(8)).ToArray();
+            using (var form = Hra.Hraj(level))
+            {
+                Assert.Equal(0, (int)Hra.Call(form, "ZjistiKonec"));
+                Assert.Equal(tah, string.Concat(new[] { "kamen1X", "kamen1Y", "kamen2X", "kamen2Y" }.Select(n => Hra.Get(form, n))));
+
+                Assert.Equal(level.Take(8), Hra.Plocha(form));
+                Assert.Equal(0, (int)Hra.Get(form, "celkoveBody"));
+            }
+        }
+    }
 }
