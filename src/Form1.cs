@@ -107,8 +107,11 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
             LBbody.Text = celkoveBody.ToString();
             NacteniPlochy(null, null);
             // time is in milliseconds; e.g. 125000 gives 2 min and 5 s.
-            NUPmin.Value = time/1000/60;
-            NUPsec.Value = time/1000 %60;
+            if (start == true)
+            {
+                NUPmin.Value = time/1000/60;
+                NUPsec.Value = time/1000 %60;
+            }
             // Redrawing the board above erased the highlight, so the first selected stone is
             // darkened again.
             if (clik1 == false)                                       //operator == porovnava
@@ -155,8 +158,9 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 start = true;
 
                 System.Timers.Timer aTimer = new System.Timers.Timer();                    //deklaruje counter
-                // With no SynchronizingObject set, Elapsed runs on a thread-pool thread, not the
-                // UI thread.
+                // With the form as SynchronizingObject, Elapsed runs on the UI thread.
+                aTimer.SynchronizingObject = this;
+                aTimer.AutoReset = false;
                 aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);                   //do counteru dá eventhnadler
                 // Elapsed fires once the whole limit has passed; e.g. 1:30 gives 90000 ms. A limit
                 // of 0:00 gives Interval 0, which Timer rejects with an exception.

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace JewelsHraProHrace.Tests
@@ -99,6 +100,29 @@ namespace JewelsHraProHrace.Tests
 
                 Assert.Equal(level.Take(8), Hra.Plocha(form));
                 Assert.Equal(0, (int)Hra.Get(form, "celkoveBody"));
+            }
+        }
+    }
+
+    public class CasovyLimitTests
+    {
+        [Fact]
+        public void LimitSetBeforeStrartSurvivesMouseMoveAndStartsTheClock()
+        {
+            using (var form = Hra.Hraj(Hra.Level, start: false))
+            {
+                Hra.Set(form, "casovyLimit", true);
+                var min = (NumericUpDown)Hra.Get(form, "NUPmin");
+                var sec = (NumericUpDown)Hra.Get(form, "NUPsec");
+                min.Value = 90; // long enough that the limit never runs out during the tests
+                sec.Value = 5;
+
+                Hra.Call(form, "Form1_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 300, 300, 0));
+                Assert.Equal(90, min.Value);
+                Assert.Equal(5, sec.Value);
+
+                Hra.Call(form, "BTstart_Click", null, EventArgs.Empty);
+                Assert.Equal((90 * 60 + 5) * 1000, (int)Hra.Get(form, "time"));
             }
         }
     }
