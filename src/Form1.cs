@@ -116,9 +116,12 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
             // darkened again.
             if (clik1 == false)                                       //operator == porovnava
             {
-                var graphics = CreateGraphics();
-                graphics.FillEllipse(new SolidBrush(IntToDarkColor(tabulka[kamen1X, kamen1Y])), (kamen1X + 2) * stoneSize, (kamen1Y + 2) * stoneSize, stoneSize -2, stoneSize -2); //+ 2 je kvuli offsetu
-                graphics.DrawEllipse(Pens.Black, (kamen1X + 2) * stoneSize, (kamen1Y + 2) * stoneSize, stoneSize -2, stoneSize -2);
+                using (var graphics = CreateGraphics())
+                using (var brush = new SolidBrush(IntToDarkColor(tabulka[kamen1X, kamen1Y])))
+                {
+                    graphics.FillEllipse(brush, (kamen1X + 2) * stoneSize, (kamen1Y + 2) * stoneSize, stoneSize -2, stoneSize -2); //+ 2 je kvuli offsetu
+                    graphics.DrawEllipse(Pens.Black, (kamen1X + 2) * stoneSize, (kamen1Y + 2) * stoneSize, stoneSize -2, stoneSize -2);
+                }
             }
         }
 
@@ -148,8 +151,10 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
         {
             NUPmin.ReadOnly = true;
             NUPsec.ReadOnly = true;
+            BTstart.Enabled = false;
 
-            if (casovyLimit == false)
+            // A limit of 0:00 is played as no limit, since Timer rejects Interval 0.
+            if (casovyLimit == false || NUPmin.Value + NUPsec.Value == 0)
             {
                 start = true;
             }
@@ -162,15 +167,14 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 aTimer.SynchronizingObject = this;
                 aTimer.AutoReset = false;
                 aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);                   //do counteru dá eventhnadler
-                // Elapsed fires once the whole limit has passed; e.g. 1:30 gives 90000 ms. A limit
-                // of 0:00 gives Interval 0, which Timer rejects with an exception.
+                // Elapsed fires once the whole limit has passed; e.g. 1:30 gives 90000 ms.
                 aTimer.Interval = Convert.ToInt32(((int)NUPmin.Value * 60 + (int)NUPsec.Value) * 1000);         //převod na ms
                 aTimer.Enabled = true;
                 time = ((int)NUPmin.Value * 60 + (int)NUPsec.Value) * 1000;
 
                 System.Timers.Timer timer = new System.Timers.Timer();  //pro další counter
                 timer.Elapsed += new ElapsedEventHandler(OnTimedEvent2);
-                // Adds one second to time on each tick.
+                // Takes one second off time on each tick.
                 timer.Interval = 1000;
                 timer.Enabled = true;
             }
@@ -211,8 +215,8 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                     if (kamen1X == kamen2X + 1 || kamen1X == kamen2X - 1 || kamen1Y == kamen2Y + 1 || kamen1Y == kamen2Y - 1)
                     {
 
-                        // Rejects the pair when X and Y both differ by one, which is a diagonal.
-                        if (!(kamen1X == kamen2X + 1 || kamen1X == kamen2X - 1) || !(kamen1Y == kamen2Y + 1 || kamen1Y == kamen2Y - 1))
+                        // Accepts the pair only when X or Y is equal, which rejects diagonal and distant stones.
+                        if (kamen1X == kamen2X || kamen1Y == kamen2Y)
                         {
                             // Only the first pass uses the player's stones. Afterwards all four
                             // coordinates are 0, so each pass swaps stone (0,0) with itself and
@@ -385,10 +389,11 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
         private void BTin_Click(object sender, EventArgs e) //event handler
         {
 
+            OpenFileDialog openFile = new OpenFileDialog();
+            if (openFile.ShowDialog() != DialogResult.OK)
+                return;
             BTin.Visible = false;
             BTstart.Visible = true;
-            OpenFileDialog openFile = new OpenFileDialog();
-            openFile.ShowDialog();
             File = openFile.FileName;
             DialogResult limit = MessageBox.Show("Chce časový limit? Pokud ano nastavte ho prosím nad tlačítkem start", "Časový limit", MessageBoxButtons.YesNo);
             if (limit == DialogResult.No)
@@ -399,6 +404,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
             System.IO.StreamReader fistream = new System.IO.StreamReader(File);
             // Removing \r lets files with Windows line endings split cleanly on \n.
             string[] pole = fistream.ReadToEnd().Replace("\r", "").Split('\n');
+            fistream.Close();
             char[] pom = new char[1024];
             for (int i = 0; i < 8; i++)
             {
@@ -409,12 +415,11 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
             for (int i = 8; i < 16; i++) // 8 16 je offset v souboru
             {
                 pom = pole[i].ToCharArray();
-                for (int k = 0; k < pole[9].ToCharArray().Length; k++)
+                for (int k = 0; k < pom.Length; k++)
                     doplnovaci[(i - 8), k] = pom[k] - 48;
             }
             pole = null;
             pom = null;
-            fistream.Close();
             NacteniPlochy(null, null);
         }
 
@@ -426,7 +431,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
         private static void OnTimedEvent2(Object source, ElapsedEventArgs e)
         {
-            time += 1000;
+            time -= 1000;
         }
 
         /// <summary>

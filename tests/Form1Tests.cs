@@ -11,8 +11,10 @@ namespace JewelsHraProHrace.Tests
         [Fact]
         public void BTin_Click_ReadsBoardAndAllEightRefillColumns()
         {
+            var level = (string[])Hra.Level.Clone();
+            level[8] = "1234"; // shorter than the others: the rest of its column stays 0
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, string.Join("\r\n", Hra.Level) + "\r\n");
+            File.WriteAllText(file, string.Join("\r\n", level) + "\r\n");
             using (var form = new Form1())
             {
                 Assert.Equal(2, Hra.Odpovez(file, "No", () => Hra.Call(form, "BTin_Click", null, EventArgs.Empty)));
@@ -20,10 +22,20 @@ namespace JewelsHraProHrace.Tests
                 Assert.Equal(Hra.Level.Take(8), Hra.Plocha(form));
                 var doplnovaci = (int[,])Hra.Get(form, "doplnovaci");
                 for (int k = 0; k < 8; k++)
-                    Assert.Equal(Hra.Level[8 + k], string.Concat(Enumerable.Range(0, 12).Select(n => doplnovaci[k, n])));
+                    Assert.Equal(level[8 + k].PadRight(12, '0'), string.Concat(Enumerable.Range(0, 12).Select(n => doplnovaci[k, n])));
                 Assert.False((bool)Hra.Get(form, "casovyLimit"));
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void BTin_Click_CancelledDialogLoadsNothing()
+        {
+            using (var form = new Form1())
+            {
+                Assert.Equal(1, Hra.Odpovez(null, "No", () => Hra.Call(form, "BTin_Click", null, EventArgs.Empty)));
+                Assert.Equal(Enumerable.Repeat("00000000", 8), Hra.Plocha(form));
+            }
         }
     }
 
@@ -44,13 +56,15 @@ namespace JewelsHraProHrace.Tests
             }
         }
 
-        [Fact]
-        public void Tah_WithoutTripleLeavesBoardAndScore()
+        [Theory]
+        [InlineData(3, 0, 4, 0)]
+        [InlineData(2, 0, 3, 3)] // not adjacent, though the swap would make a triple
+        public void Tah_WithoutTripleLeavesBoardAndScore(int x1, int y1, int x2, int y2)
         {
             using (var form = Hra.Hraj(Hra.Level))
             {
-                Hra.Klik(form, 3, 0);
-                Hra.Klik(form, 4, 0);
+                Hra.Klik(form, x1, y1);
+                Hra.Klik(form, x2, y2);
 
                 Assert.Equal(Hra.Level.Take(8), Hra.Plocha(form));
                 Assert.Equal(0, (int)Hra.Get(form, "celkoveBody"));
@@ -123,6 +137,34 @@ namespace JewelsHraProHrace.Tests
 
                 Hra.Call(form, "BTstart_Click", null, EventArgs.Empty);
                 Assert.Equal((90 * 60 + 5) * 1000, (int)Hra.Get(form, "time"));
+            }
+        }
+
+        [Fact]
+        public void LimitOfZeroStartsWithoutLimit()
+        {
+            using (var form = Hra.Hraj(Hra.Level, start: false))
+            {
+                Hra.Set(form, "casovyLimit", true);
+                Hra.Call(form, "BTstart_Click", null, EventArgs.Empty);
+                Assert.True((bool)Hra.Get(form, "start"));
+            }
+        }
+
+        [Fact]
+        public void StrartClickedTwiceRunsOneClock()
+        {
+            using (var form = Hra.Hraj(Hra.Level, start: false))
+            {
+                Hra.Set(form, "casovyLimit", true);
+                ((NumericUpDown)Hra.Get(form, "NUPmin")).Value = 90;
+                var strart = (Button)Hra.Get(form, "BTstart");
+                strart.Visible = true;
+                form.Show();
+                strart.PerformClick();
+                strart.PerformClick();
+                System.Threading.Thread.Sleep(1500); // one clock ticks once, two tick twice
+                Assert.True(Math.Abs(90 * 60 * 1000 - (int)Hra.Get(form, "time")) <= 1000);
             }
         }
     }

@@ -60,7 +60,7 @@ namespace JewelsHraProHrace.Tests
 
         /// <summary>
         /// Runs the action while a timer answers each dialog it opens: a file dialog gets the file name and
-        /// Open, a message box the given button. Returns how many dialogs were answered.
+        /// Open (Cancel when it is null), a message box the given button. Returns how many dialogs were answered.
         /// </summary>
         public static int Odpovez(string fileName, string button, Action action)
         {
@@ -74,7 +74,7 @@ namespace JewelsHraProHrace.Tests
                     var name = all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (name != null)
                         name.Text = fileName;
-                    var ok = all.OfType<Button>().FirstOrDefault(b => b.Text == (name != null ? "Open" : button));
+                    var ok = all.OfType<Button>().FirstOrDefault(b => b.Text == (name == null ? button : fileName != null ? "Open" : "Cancel"));
                     if (ok != null)
                     {
                         ok.PerformClick();
