@@ -25,7 +25,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
         /// Slots not filled from the file stay 0.
         /// </summary>
         int[,] doplnovaci = new int[8, 1025];           //int[] arrayname = new int[siseof] musi se definovat pocet hodnot
-        int[] poziceDopnovaci = new int[8];             //pole pro udržení pozice(maximální pocet pozic je dan menanm doplnovaci)
+        int[] poziceDoplnovaci = new int[8];            //pole pro udržení pozice(maximální pocet pozic je dan menanm doplnovaci)
         bool casovyLimit = false;                       //Zda ma aplikace limit v case
         /// <summary>
         /// True while waiting for the first stone of a pair.
@@ -141,7 +141,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 for (int i = 0; i < 8; i++)
                 {
                     // The strip at y = 0 shows the next refill stone of each column.
-                    graphics.FillEllipse(new SolidBrush(IntToColor(doplnovaci[i, poziceDopnovaci[i]])), (i + 2) * stoneSize, 0, stoneSize -2, stoneSize -2);
+                    graphics.FillEllipse(new SolidBrush(IntToColor(doplnovaci[i, poziceDoplnovaci[i]])), (i + 2) * stoneSize, 0, stoneSize -2, stoneSize -2);
                     graphics.DrawEllipse(blackPen, (i + 2) * stoneSize, 0, stoneSize -2, stoneSize -2);
                 }
             }
@@ -239,29 +239,29 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
         int VyhodnotTah()
         {
-            // tempTablelka is a copy: the swap is tried on it and searched unmarked, and the board
+            // tempTabulka is a copy: the swap is tried on it and searched unmarked, and the board
             // is replaced by a copy of it only when a triple is found.
-            var tempTablelka = (int[,])tabulka.Clone();
+            var tempTabulka = (int[,])tabulka.Clone();
             int tempstoneval;
             int body = 0;
             bool testpro3 = false;
 
             tempstoneval = tabulka[kamen1X, kamen1Y];
-            tempTablelka[kamen1X, kamen1Y] = tabulka[kamen2X, kamen2Y];
-            tempTablelka[kamen2X, kamen2Y] = tempstoneval;
+            tempTabulka[kamen1X, kamen1Y] = tabulka[kamen2X, kamen2Y];
+            tempTabulka[kamen2X, kamen2Y] = tempstoneval;
 
             //test jestli je v radku stejny kamen
             for (int a = 0; a < (8 - 2); a++)
             {
                 for (int b = 0; b < 8; b++)
                 {
-                    if (tempTablelka[a, b] == tempTablelka[a + 1, b] && tempTablelka[a + 1, b] == tempTablelka[a + 2, b])
+                    if (tempTabulka[a, b] == tempTabulka[a + 1, b] && tempTabulka[a + 1, b] == tempTabulka[a + 2, b])
                     {
                         if (testpro3 == false)
                         {
                             testpro3 = true;
                             if (nechStarouTabulku == false)
-                                tabulka = (int[,])tempTablelka.Clone();
+                                tabulka = (int[,])tempTabulka.Clone();
                         }
                         // A run of four holds two overlapping triples and scores 6; a run of five
                         // scores 9.
@@ -278,13 +278,13 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
             {
                 for (int b = 0; b < (8 - 2); b++)
                 {
-                    if (tempTablelka[a, b] == tempTablelka[a, b + 1] && tempTablelka[a, b + 1] == tempTablelka[a, b + 2])
+                    if (tempTabulka[a, b] == tempTabulka[a, b + 1] && tempTabulka[a, b + 1] == tempTabulka[a, b + 2])
                     {
                         if (!testpro3)
                         {
                             testpro3 = true;
                             if(!nechStarouTabulku)
-                                tabulka = (int[,])tempTablelka.Clone();
+                                tabulka = (int[,])tempTabulka.Clone();
                         }
                         body += 3;
                         if(!nechStarouTabulku)
@@ -327,12 +327,12 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 {
                     if (tabulka[x, y] == 7)
                     {
-                        tabulka[x, y] = doplnovaci[x, poziceDopnovaci[x]];
-                        poziceDopnovaci[x]++;
+                        tabulka[x, y] = doplnovaci[x, poziceDoplnovaci[x]];
+                        poziceDoplnovaci[x]++;
                         // Slots not filled from the file stay 0, so a 0 ends a refill column and
                         // reading starts over from its first stone.
-                        if (doplnovaci[x, poziceDopnovaci[x]] == 0)
-                            poziceDopnovaci[x] = 0;
+                        if (doplnovaci[x, poziceDoplnovaci[x]] == 0)
+                            poziceDoplnovaci[x] = 0;
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace JewelsHraProHrace.Tests
                 Assert.Equal(3, (int)Hra.Get(form, "celkoveBody"));
                 Assert.Equal("12334562", Hra.Radek(form, 0));
                 Assert.Equal("23245634", Hra.Radek(form, 1));
-                Assert.Equal(new[] { 1, 1, 1, 0, 0, 0, 0, 0 }, (int[])Hra.Get(form, "poziceDopnovaci"));
+                Assert.Equal(new[] { 1, 1, 1, 0, 0, 0, 0, 0 }, (int[])Hra.Get(form, "poziceDoplnovaci"));
             }
         }
 
