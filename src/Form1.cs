@@ -168,7 +168,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                 aTimer.AutoReset = false;
                 aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);                   //do counteru dá eventhnadler
                 // Elapsed fires once the whole limit has passed; e.g. 1:30 gives 90000 ms.
-                aTimer.Interval = Convert.ToInt32(((int)NUPmin.Value * 60 + (int)NUPsec.Value) * 1000);         //převod na ms
+                aTimer.Interval = ((int)NUPmin.Value * 60 + (int)NUPsec.Value) * 1000;         //převod na ms
                 aTimer.Enabled = true;
                 time = ((int)NUPmin.Value * 60 + (int)NUPsec.Value) * 1000;
 
@@ -182,7 +182,6 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
         private void Form1_MouseClick(object sender, MouseEventArgs e) //click handler
         {
-            int vyhodnoceni = 0;
             //testuje jestli jsi hráč kliknul do herní plochy
             if (e.X < 100 || e.Y < 100 || e.X >= stoneSize * 10 || e.Y >= stoneSize * 10) return;
 
@@ -223,7 +222,7 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
                             // scores only triples formed by fallen and new stones.
                             for (int i = 0; i < stoneSize; i++)
                             {
-                                vyhodnoceni = VyhodnotTah(); //vyhodnocení
+                                VyhodnotTah(); //vyhodnocení
                                 PosunKamenyDolu(); //search for empty gaps and take stones from up index down
                                 PridejNoveKameny(); //take stones from doplnovaci
                                 kamen1X = 0; kamen1Y = 0; kamen2X = 0; kamen2Y = 0; // vrátí souřadnice kamenu na začátek
@@ -344,7 +343,6 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
         /// </summary>
         int ZjistiKonec()
         {
-            int[,] tmpTabulka = tabulka;
             nechStarouTabulku = true;
 
             for (int i = 0; i < 7; i++)
@@ -358,7 +356,6 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
                     if (VyhodnotTah() > 0)
                     {
-                        tabulka = tmpTabulka;
                         // Marking must be switched back on before real moves are evaluated again.
                         nechStarouTabulku = false;
                         return 0;
@@ -376,7 +373,6 @@ namespace JewelsHraProHrace        //namespace je jmenný prostor. To jen organi
 
                     if (VyhodnotTah() > 0)
                     {
-                        tabulka = tmpTabulka;
                         nechStarouTabulku = false;
                         return 0;
                     }
