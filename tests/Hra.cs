@@ -14,7 +14,7 @@ namespace JewelsHraProHrace.Tests
     /// </summary>
     static class Hra
     {
-        // The move issue's level: 8 board lines, then the refill lines of columns 0 to 7.
+        // A level: 8 board lines, then the refill lines of columns 0 to 7.
         public static readonly string[] Level =
         {
             "11234562", "23145634", "34526145", "45613256", "56124361", "61235412", "12346523", "23451634",
